@@ -400,11 +400,7 @@ public class ArabicBidi
                         break;
                     }
                 }
-                //for loop adds 1 after while and if len is the length
-                //then i must be len-1
-                if (i == len) i--;
-
-                while (i - fi > 0 && sb[i] == ' ')
+                while (i - fi > 0 && sb[i - 1] == ' ')
                 {
                     i--;
                 }
