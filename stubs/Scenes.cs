@@ -10,9 +10,9 @@ public static class Scenes
 	private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>
 	{
 		{ "MainMenu", MainMenu },
-		{ "About", Empty },
-		{ "Quize", Empty },
-		{ "Games", Empty },
+		{ "About", About },
+		{ "Quize", Quize },
+		{ "Games", Games },
 		{ "Library", Empty },
 		{ "Video", Empty },
 		{ "TestMainCamera", Empty },
@@ -75,5 +75,29 @@ public static class Scenes
 		{
 			Background(helpPages[i], "pnlHelp" + (i + 1).ToString("00"));
 		}
+	}
+
+	/// <summary>
+	/// The answer buttons' looks show which answer was right.
+	/// </summary>
+	private static void Quize()
+	{
+		QuizeGUIManager quiz = Screen<QuizeGUIManager>("Quize");
+		Background(quiz.answerBtnGUIStyle, "btnAnswer");
+		Background(quiz.correctAnswerBtnGUIStyle, "btnAnswerRight");
+		Background(quiz.wrongAnswerBtnGUIStyle, "btnAnswerWrong");
+	}
+
+	private static void Games()
+	{
+		Screen<GamesGUIManager>("Games");
+	}
+
+	private static void About()
+	{
+		About about = new GameObject("About").AddComponent<About>();
+		Background(about.guiStyleBackground, "pnlAboutBG");
+		Background(about.guiStyleBackgroundQW, "pnlAboutQW");
+		Background(about.guiStyleBackgroundJB, "pnlAboutJB");
 	}
 }
