@@ -13,9 +13,9 @@ public static class Scenes
 		{ "About", About },
 		{ "Quize", Quize },
 		{ "Games", Games },
-		{ "Library", Empty },
+		{ "Library", Library },
 		{ "Video", Empty },
-		{ "TestMainCamera", Empty },
+		{ "TestMainCamera", TestMainCamera },
 		{ "PreNavigationAll", Empty },
 		{ "PreNavigationAllAP", Empty },
 		{ "PreNavigation", Empty },
@@ -99,5 +99,26 @@ public static class Scenes
 		Background(about.guiStyleBackground, "pnlAboutBG");
 		Background(about.guiStyleBackgroundQW, "pnlAboutQW");
 		Background(about.guiStyleBackgroundJB, "pnlAboutJB");
+	}
+
+	private static void Library()
+	{
+		LibraryGUIManager library = Screen<LibraryGUIManager>("Library");
+		Background(library.backgroundGUIStyle, "pnlLibrary");
+		Background(library.bookBackgroundGUIStyle, "pnlBookPage");
+		Background(library.closeBookGUIStyle, "btnClose");
+		Background(library.rightArrowGUIStyle, "btnRight");
+		Background(library.leftArrowGUIStyle, "btnLeft");
+		Background(library.upArrowGUIStyle, "btnUp");
+		Background(library.downArrowGUIStyle, "btnDown");
+		Background(library.guiStylePnlBookNotAvailable, "pnlBookNotAvailable");
+	}
+
+	/// <summary>
+	/// No menu leads here; the player starts it by name.
+	/// </summary>
+	private static void TestMainCamera()
+	{
+		new GameObject("Main Camera").AddComponent<TestMainCamera>();
 	}
 }
