@@ -1,14 +1,8 @@
 using System.Collections.Generic;
-using System.Linq;
 using Xunit;
 
 public class AutomaticTourTests
 {
-	private static string Marker(string screen)
-	{
-		return screen.Split('\n').First(line => line.Contains("tex=btnCircleRed"));
-	}
-
 	[Fact]
 	public void RoundOneNarratesAndFollowsItsPath()
 	{
@@ -16,9 +10,9 @@ public class AutomaticTourTests
 		Assert.Contains("load: OutDoorNavigation\n", screens[5]);
 		Assert.Contains("sound: play 1\n", screens[5]);
 		// The code's start point, x -83.1 and z -30.9 on the map's -100..50 and -200..0.
-		Assert.Contains("Label 31,22,", Marker(screens[5]));
+		Assert.Contains("Label 31,22,", Player.Marker(screens[5]));
 		Assert.Contains("log: col\n", screens[6]);
-		Assert.Contains("Label 64,22,", Marker(screens[6]));
+		Assert.Contains("Label 64,22,", Player.Marker(screens[6]));
 	}
 
 	[Fact]
@@ -27,11 +21,11 @@ public class AutomaticTourTests
 		List<string> screens = Player.Run("PreNavigationAllAP", "click 2", "wait 0.1", "wait 41.5", "wait 1", "wait 10");
 		Assert.Contains("sound: play 4-0", screens[2]);
 		Assert.DoesNotContain("load:", screens[3]);
-		Assert.NotEqual(Marker(screens[2]), Marker(screens[3]));
+		Assert.NotEqual(Player.Marker(screens[2]), Player.Marker(screens[3]));
 		Assert.Contains("load: MarwanyNavigation\n", screens[4]);
 		Assert.Contains("sound: play 4_2", screens[4]);
 		Assert.Contains("log: marwani\n", screens[5]);
-		Assert.NotEqual(Marker(screens[4]), Marker(screens[5]));
+		Assert.NotEqual(Player.Marker(screens[4]), Player.Marker(screens[5]));
 	}
 
 	[Fact]
@@ -52,8 +46,8 @@ public class AutomaticTourTests
 		List<string> screens = Player.Run("QubaNavigation", "wait 30", "wait 40", "wait 100");
 		Assert.Contains("sound: play 2", screens[0]);
 		Assert.Contains("log: 1st\n", screens[1]);
-		Assert.Contains("Label 181,115,", Marker(screens[1]));
-		Assert.Contains("Label 181,84,", Marker(screens[2]));
+		Assert.Contains("Label 181,115,", Player.Marker(screens[1]));
+		Assert.Contains("Label 181,84,", Player.Marker(screens[2]));
 		Assert.Contains("log: skhraCol\n", screens[3]);
 	}
 
@@ -73,9 +67,9 @@ public class AutomaticTourTests
 		List<string> screens = Player.Run("PreNavigationAllAP", "click 1", "wait 1", "click 2", "wait 5", "click 2", "wait 5", "click 3", "wait 0.5");
 		Assert.Contains("sound: pause 1", screens[3]);
 		Assert.Contains("tex=btnPlay", screens[3]);
-		Assert.Equal(Marker(screens[3]), Marker(screens[4]));
+		Assert.Equal(Player.Marker(screens[3]), Player.Marker(screens[4]));
 		Assert.Contains("sound: play 1", screens[5]);
-		Assert.NotEqual(Marker(screens[5]), Marker(screens[6]));
+		Assert.NotEqual(Player.Marker(screens[5]), Player.Marker(screens[6]));
 		Assert.Contains("load: PreNavigationAllAP", screens[8]);
 	}
 }

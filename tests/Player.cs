@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -47,6 +48,14 @@ internal static class Player
 			process.WaitForExit();
 			return Blocks(output);
 		}
+	}
+
+	/// <summary>
+	/// The tour map marker's line: it sits where the visitor stands between the scene's Min and Max.
+	/// </summary>
+	internal static string Marker(string screen)
+	{
+		return screen.Split('\n').FirstOrDefault(line => line.Contains("tex=btnCircleRed"));
 	}
 
 	private static List<string> Blocks(string output)

@@ -1,18 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 public class TourTests
 {
-	/// <summary>
-	/// The map marker's line: it sits where the visitor stands between the scene's Min and Max.
-	/// </summary>
-	private static string Marker(string screen)
-	{
-		return screen.Split('\n').FirstOrDefault(line => line.Contains("tex=btnCircleRed"));
-	}
-
 	[Fact]
 	public void MenusLoadTheirPlacesAndRounds()
 	{
@@ -35,7 +26,7 @@ public class TourTests
 		Assert.Contains("Label 681,318,192,72 \"" + ArabicBidi.convertLine("باب الحديد") + "\"", screens[6]);
 		Assert.Contains("load: OutDoorNavigationFPS", screens[8]);
 		// The gate babAl4dyd stands at x 0, z -30 of the map's -60..60.
-		Assert.Contains("Label 160,121,13,7", Marker(screens[8]));
+		Assert.Contains("Label 160,121,13,7", Player.Marker(screens[8]));
 	}
 
 	[Fact]
@@ -52,7 +43,7 @@ public class TourTests
 		Assert.Contains("\"  Esc  " + ArabicBidi.convertLine("للخروج من هذا الباب اضغط") + "\"", screens[8]);
 		Assert.Contains("load: OutDoorNavigationFPS", screens[10]);
 		// Out at the Dome's door, x 0, z -15.
-		Assert.Contains("Label 160,100,13,7", Marker(screens[10]));
+		Assert.Contains("Label 160,100,13,7", Player.Marker(screens[10]));
 	}
 
 	[Fact]
@@ -69,7 +60,7 @@ public class TourTests
 			Assert.Contains(setting, preferences);
 		}
 		screens = Player.RunIn(directory, "MarwanyNavigationFPS", "click 0");
-		Assert.Null(Marker(screens[0]));
+		Assert.Null(Player.Marker(screens[0]));
 		Assert.Contains("#3 Button 742,230,51,43 \"\" tex=lblUnchecked", screens[1]);
 		Assert.Contains("#7 Button 742,360,51,43 \"\" tex=lblChecked", screens[1]);
 		Assert.Contains("#11 Button 742,490,51,43 \"\" tex=lblUnchecked", screens[1]);
@@ -81,15 +72,15 @@ public class TourTests
 		// From the gate babAlmthrh, the Buraq prayer place is ahead; its visit moves the visitor to
 		// the Buraq space, and Escape brings it back before it leaves the outdoors.
 		List<string> screens = Player.Run("PreNavigation", "click 3", "wait 0.5", "hold W 5", "press Return", "wait 0.2", "press Escape", "press Escape", "wait 0.5");
-		Assert.Contains("Label 105,24,13,7", Marker(screens[5]));
+		Assert.Contains("Label 105,24,13,7", Player.Marker(screens[5]));
 		Assert.Contains("log: Enter : ", screens[5]);
-		Assert.Contains("Label 105,100,13,7", Marker(screens[6]));
+		Assert.Contains("Label 105,100,13,7", Player.Marker(screens[6]));
 		Assert.Contains("load: PreNavigation", screens[8]);
 
 		screens = Player.Run("PreNavigation", "click 6", "wait 0.5", "hold W 5", "press Return", "wait 0.5", "hold W 1", "press Escape", "wait 0.5");
 		Assert.Contains("load: MarwanyNavigationFPS", screens[5]);
 		Assert.Contains("load: OutDoorNavigationFPS", screens[8]);
-		Assert.Contains("Label 188,100,13,7", Marker(screens[8]));
+		Assert.Contains("Label 188,100,13,7", Player.Marker(screens[8]));
 	}
 
 	[Fact]
