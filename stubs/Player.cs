@@ -117,12 +117,12 @@ public static class Player
 			HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), (int)Math.Round(Number(words[2]) * 50f));
 			break;
 		case "type":
-			Input.typed = line.Substring(line.IndexOf(' ') + 1);
+			Input.typed = line.Length > "type ".Length ? line.Substring("type ".Length) : string.Empty;
 			Frames(1);
 			break;
 		case "scroll":
 			Input.scrollWheel = Number(words[1]);
-			Engine.events.Add(new Event(EventType.ScrollWheel) { delta = Input.scrollWheel });
+			Engine.events.Add(new Event(EventType.ScrollWheel));
 			Frames(1);
 			break;
 		case "show":

@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool isPlaying;
 
 		private static string ClipName(AudioClip audioClip)
 		{
@@ -19,19 +18,16 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			isPlaying = true;
 			Engine.Print("sound: play " + ClipName(clip));
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 			Engine.Print("sound: stop " + ClipName(clip));
 		}
 
 		public void Pause()
 		{
-			isPlaying = false;
 			Engine.Print("sound: pause " + ClipName(clip));
 		}
 
@@ -105,11 +101,6 @@ namespace UnityEngine
 		public GameObject gameObject
 		{
 			get { return collider.gameObject; }
-		}
-
-		public Transform transform
-		{
-			get { return collider.transform; }
 		}
 	}
 }

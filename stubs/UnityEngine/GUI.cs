@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static Event current;
 		public EventType type;
 		public KeyCode keyCode;
-		public float delta;
 
 		public Event(EventType type)
 		{
@@ -59,7 +58,6 @@ namespace UnityEngine
 	{
 		public string text;
 		public string tooltip;
-		public Texture image;
 
 		public GUIContent(string text, string tooltip = "")
 		{
