@@ -70,8 +70,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A rotation kept as Euler angles in degrees (yaw about y, pitch about x, roll about z), which
-	/// is all that the scripts read and write.
+	/// A unit quaternion, built from and read back as Euler angles in degrees in Unity's order (z,
+	/// then x, then y).
 	/// </summary>
 	public struct Quaternion
 	{
