@@ -359,7 +359,8 @@ public class ArabicBidi
     }
 
     /// <summary>
-    /// A space counts as non-bidi here, so a run may begin with one.
+    /// A space counts as non-bidi here, but FlipNoneBidiChars starts no run at one, so the spaces
+    /// on both sides of a run stay where they stand.
     /// </summary>
     private static bool IsNoneBidi(char ch)
     {
@@ -384,7 +385,7 @@ public class ArabicBidi
         do
         {
 
-            if (IsNoneBidi(sb[i]))
+            if (IsNoneBidi(sb[i]) && sb[i] != ' ')
             {
                 fi = i;
                 while (i < len)

@@ -23,8 +23,11 @@ public class ArabicBidiTests
 	[Fact]
 	public void LatinAndDigitRunsStayReadableAndBracketsAreSwapped()
 	{
-		Assert.Contains("abc", ArabicBidi.convertLine("ب abc ب"));
-		Assert.Contains("2024", ArabicBidi.convertLine("عام 2024"));
+		Assert.Equal("\u0645\uFE8E\uFECB 1967", ArabicBidi.convertLine("1967 عام"));
+		Assert.Equal("\uFEDE\uFE98\uFEA3\uFE8D 1967 \u0645\uFE8E\uFECB \uFEF2\uFED3", ArabicBidi.convertLine("في عام 1967 احتل"));
+		Assert.Equal("\u0628 abc def \u0628", ArabicBidi.convertLine("ب abc def ب"));
+		Assert.Equal("1967 \u0645\uFE8E\uFECB", ArabicBidi.convertLine("عام 1967"));
+		Assert.Equal("abc", ArabicBidi.convertLine("abc"));
 		Assert.Equal("(\u0628)", ArabicBidi.convertLine("(ب)"));
 	}
 
