@@ -1,6 +1,5 @@
 // The host's part, in place of the Unity player: starts a scene on a 1280x720 screen, runs frames,
-// takes one typed command a line from standard input and prints the screen after each, as
-// shared/ENGINE.md describes.
+// takes one typed command a line from standard input and prints the screen after each.
 using System;
 using System.Globalization;
 using System.IO;

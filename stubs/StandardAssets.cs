@@ -1,5 +1,5 @@
 // Replacement for the engine's Standard Assets that src/ names: MouseLook, CharacterMotor (with
-// movement), RotationConstraint and FirstPersonControl, as shared/ENGINE.md describes them.
+// movement), RotationConstraint and FirstPersonControl.
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 // Replacement for the iTween animation plug-in: Hash, MoveTo along a path at even speed, LookTo
-// and EaseType.linear, as shared/ENGINE.md describes them. The running tween is a component on the
+// and EaseType.linear. The running tween is a component on the
 // moved object; a new move or look replaces the one running.
 using System.Collections;
 using UnityEngine;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model (UnityEngine 4.x): Object, GameObject, Component,
-// Transform, Behaviour, MonoBehaviour and coroutines, as shared/ENGINE.md describes them.
+// Transform, Behaviour, MonoBehaviour and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
