@@ -109,9 +109,12 @@ public class About : MonoBehaviour
 			if (this.timeCounter >= 200f)
 			{
 				this.asyncOperation = Application.LoadLevelAsync("MainMenu");
-				this.activatedScreene = 0;
+				this.intActivatedScreen = 0;
 			}
-			this.timeCounter += Time.deltaTime * 40f;
+			if (Event.current.type == EventType.Repaint)
+			{
+				this.timeCounter += Time.deltaTime * 40f;
+			}
 			GUI.Label(this.rectBackgroundAboutJB, string.Empty, this.guiStyleBackgroundJB);
 			if (GUI.Button(this.rectBtnBack, this.stringBack, this.guiStyleBtnChoice))
 			{
@@ -126,7 +129,10 @@ public class About : MonoBehaviour
 				this.intActivatedScreen = 5;
 				this.timeCounter = 0f;
 			}
-			this.timeCounter += Time.deltaTime * 40f;
+			if (Event.current.type == EventType.Repaint)
+			{
+				this.timeCounter += Time.deltaTime * 40f;
+			}
 			GUI.Label(this.rectBackgroundAboutQW, string.Empty, this.guiStyleBackgroundQW);
 			if (GUI.Button(this.rectBtnBack, this.stringBack, this.guiStyleBtnChoice))
 			{

@@ -9,7 +9,7 @@ using System.Text;
 public class ArabicBidi
 {
     #region Static data fields
-    static int count = 35;
+    static int count = 36;
     /// <summary>
     /// The four tables are parallel: one index holds a letter in isolated (form_0), final (form_1),
     /// initial (form_2) and medial (form_3) shape. Letters are looked up through form_0, so a new
@@ -132,16 +132,16 @@ public class ArabicBidi
                 if (counter >= chars)
                 {
                     // There is no space since the previous cut, so the cut falls inside the word,
-                    // at j.
+                    // after j, and the piece keeps the character at j.
                     if (spaceIdx <= lastSpace)
                     {
                         spaceIdx = j;
                     }
 
-                    retVal[i++] = line.Substring(lastSpace, spaceIdx - lastSpace);
+                    retVal[i++] = line.Substring(lastSpace, (line[spaceIdx] == ' ' ? spaceIdx : spaceIdx + 1) - lastSpace);
                     lastSpace = spaceIdx + 1;
                     // Spaces after the cut are skipped so the next piece does not start with one.
-                    while (line[lastSpace] == ' ')
+                    while (lastSpace < line.Length && line[lastSpace] == ' ')
                     {
                         lastSpace++;
                     }
@@ -152,7 +152,7 @@ public class ArabicBidi
             } // for
 
             //last part
-            if ((line.Length - lastSpace) > 1)
+            if ((line.Length - lastSpace) > 0)
             {
                 retVal[nArrSize - 1] = line.Substring(lastSpace, line.Length - lastSpace);
             }
@@ -204,7 +204,7 @@ public class ArabicBidi
             if (i < l)
             {
                 aft = in_text[l - (i + 1)];
-                if (check_tashkeel(aft))
+                if (check_tashkeel(aft) && i < l - 1)
                 {
                     aft = in_text[l - (i + 2)];
                 }

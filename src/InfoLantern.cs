@@ -109,14 +109,14 @@ public class InfoLantern : MonoBehaviour
             // within 0..Count-1.
             if (this.intCurrentPageIndex > 0)
             {
-                if (GUI.Button(rectBtnPrevPage, stringPrevPage, guiStyleBtnNextPrevPage) || Input.GetKeyDown(KeyCode.PageUp))
+                if (GUI.Button(rectBtnPrevPage, stringPrevPage, guiStyleBtnNextPrevPage) || (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.PageUp))
                 {
                     this.intCurrentPageIndex--;
                 }
             }
             if (this.intCurrentPageIndex < this.information.pages.Count - 1)
             {
-                if (GUI.Button(rectBtnNextPage, stringNextPage, guiStyleBtnNextPrevPage) || Input.GetKeyDown(KeyCode.PageDown))
+                if (GUI.Button(rectBtnNextPage, stringNextPage, guiStyleBtnNextPrevPage) || (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.PageDown))
                 {
                     this.intCurrentPageIndex++;
                 }

@@ -206,9 +206,9 @@ public class LibraryGUIManager : MonoBehaviour
 							MemoryStream ms = new MemoryStream();
 							CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 							cs.Write(stream.bytes, 0, stream.bytes.Length);
-							cs.Flush();
+							cs.FlushFinalBlock();
 							currentPageGUIStyle.normal.background = new Texture2D(100, 100);
-							currentPageGUIStyle.normal.background.LoadImage(ms.GetBuffer());
+							currentPageGUIStyle.normal.background.LoadImage(ms.ToArray());
 							activatedScreen = SCREEN_BOOK;
 						}
 						else
@@ -289,9 +289,9 @@ public class LibraryGUIManager : MonoBehaviour
 					MemoryStream ms = new MemoryStream();
 					CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 					cs.Write(stream.bytes, 0, stream.bytes.Length);
-					cs.Flush();
+					cs.FlushFinalBlock();
 					currentPageGUIStyle.normal.background = new Texture2D(100, 100);
-					currentPageGUIStyle.normal.background.LoadImage(ms.GetBuffer());
+					currentPageGUIStyle.normal.background.LoadImage(ms.ToArray());
 				}
 				
 				// Left Arrow Action
@@ -304,9 +304,9 @@ public class LibraryGUIManager : MonoBehaviour
 					MemoryStream ms = new MemoryStream();
 					CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 					cs.Write(stream.bytes, 0, stream.bytes.Length);
-					cs.Flush();
+					cs.FlushFinalBlock();
 					currentPageGUIStyle.normal.background = new Texture2D(100, 100);
-					currentPageGUIStyle.normal.background.LoadImage(ms.GetBuffer());
+					currentPageGUIStyle.normal.background.LoadImage(ms.ToArray());
 				}
 				
 				if(GUI.RepeatButton(upArrowRect, string.Empty, upArrowGUIStyle))

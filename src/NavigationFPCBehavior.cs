@@ -114,6 +114,8 @@ public class NavigationFPCBehavior : MonoBehaviour
 								PlayerPrefs.SetString ("DOOR", stringExitDoor);
 								PlayerPrefs.Save ();
 						}
+						// Time runs again on leaving, so the level after a paused tour does not start frozen.
+						Time.timeScale = 1;
 						asyncOperation = Application.LoadLevelAsync ("OutDoorNavigationFPS");
 						intActivatedScreen = SCREEN_LOADING;
 				}
@@ -127,6 +129,8 @@ public class NavigationFPCBehavior : MonoBehaviour
                     int maxBackwardsSpeed, float sensitivityY, float minimumY, float maximumY, float minimumX,
                     float maximumX)
 		{
+				floatSensitivityX = sensitivityX;
+				floatSensitivityY = sensitivityY;
 				gameObject.GetComponent<MouseLook> ().sensitivityX = sensitivityX;
 				gameObject.GetComponent<CharacterMotor> ().movement.maxForwardSpeed = maxForwardSpeed;
 				gameObject.GetComponent<CharacterMotor> ().movement.maxSidewaysSpeed = maxSidewaysSpeed;
@@ -283,11 +287,10 @@ public class NavigationFPCBehavior : MonoBehaviour
 				guiStylePnlUnchecked = StyleManager.getGUIStylePnl ("lblUnchecked");
 				guiStyleMCFingerLarg = StyleManager.getGUIStylePnl ("mcFingerLarge");
 				guiStyleBtnVisit = StyleManager.getGUIStyleBtn ("btnChoice", new Color (0.81f, 0.76f, 0.58f, 1f), "btnChoiceHover", new Color (0.81f, 0.7f, 0.222f, 1f), "AdobeArabic-Regular");
-				choiceBtnGUIStyle = StyleManager.getGUIStyleBtn ("btnChoice", new Color (207, 194, 149, 255), "btnChoiceHover", new Color (207, 177, 57, 255), "AdobeArabic-Regular");
+				choiceBtnGUIStyle = StyleManager.getGUIStyleBtn ("btnChoice", new Color (207f / 255f, 194f / 255f, 149f / 255f, 1f), "btnChoiceHover", new Color (207f / 255f, 177f / 255f, 57f / 255f, 1f), "AdobeArabic-Regular");
 
-				// These are read before AdjustCamera below, so they hold the values set on the
-				// components in the scene, not the chosen mode's. They are written back when the
-				// settings panel closes or an info point is left.
+				// AdjustCamera below replaces these scene values with the chosen mode's. They are
+				// written back when the settings panel closes or an info point is left.
 				floatSensitivityX = gameObject.GetComponent<MouseLook> ().sensitivityX;
 				floatSensitivityY = gameObject.transform.FindChild ("Main Camera").GetComponent<MouseLook> ().sensitivityY;
 
@@ -443,7 +446,7 @@ public class NavigationFPCBehavior : MonoBehaviour
 
 				Camera.main.fieldOfView = Mathf.Clamp (floatFieldOfView, floatMinFieldOfView, floatMaxFieldOfView);
 
-				if (Input.GetKeyDown (KeyCode.Escape)) {
+				if (Input.GetKeyDown (KeyCode.Escape) && intActivatedScreen != SCREEN_LOADING) {
 						Back ();
 				}
 		}
@@ -532,6 +535,7 @@ public class NavigationFPCBehavior : MonoBehaviour
 								} else {
 										asyncOperation = Application.LoadLevelAsync ("PreNavigationAllAP"); //loading main screen
 								}
+								Time.timeScale = 1;
 								intActivatedScreen = SCREEN_LOADING;
 						}
 		
@@ -608,7 +612,7 @@ public class NavigationFPCBehavior : MonoBehaviour
 						GUI.Label (rectLblFreeCam, stringFreeCam, guiStyleLblYellowText);			
 						if (GUI.Button (rectBtnFreeCam, string.Empty, (intActivatedCam == CAMERA_FREE) ? guiStylePnlChecked : guiStylePnlUnchecked)) {
 								intActivatedCam = CAMERA_FREE;
-								AdjustCamera (2, 6, 6, 6, 3, -50, 50, -50, 50);
+								AdjustCamera (2, 6, 6, 6, 3, -90, 90, -70, 70);
 								PlayerPrefs.SetInt ("CONF_CAMERA_MODE", CAMERA_FREE);
 						}
 			

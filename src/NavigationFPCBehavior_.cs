@@ -409,7 +409,7 @@ public class NavigationFPCBehavior_ : MonoBehaviour {
 		// Each scroll unit changes the field of view by 20 degrees, kept within 25 to 80.
 		floatFieldOfView = Camera.main.fieldOfView + Input.GetAxis("Mouse ScrollWheel") * floatZoomSensitivity;
 		Camera.main.fieldOfView = Mathf.Clamp(floatFieldOfView, floatMinFieldOfView, floatMaxFieldOfView);
-		if (Input.GetKeyDown(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape) && intActivatedScreen == SCREEN_MAIN) {
 			Back();
 		}
 	}

@@ -9,7 +9,7 @@ public class NavigationInfoManager : MonoBehaviour {
 		{
 			print("Enter : "+Time.time);
 			
-			GameObject infoObject = (GameObject)Instantiate(ddd, Vector3.zero, new Quaternion(0.0f,0.0f,0.0f,0.0f));
+			GameObject infoObject = (GameObject)Instantiate(ddd, Vector3.zero, Quaternion.identity);
 			infoObject.transform.parent = other.gameObject.transform;
 			// Set after parenting, so these are world values: the copy sits at world origin,
 			// unrotated, whatever the parent's transform.

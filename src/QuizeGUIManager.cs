@@ -288,7 +288,13 @@ public class QuizeGUIManager : MonoBehaviour {
 				activatedScreene = SCREEN_LOADING;
 			}
 			else if(activatedScreene == QUESTION_SCREENE)
+			{
 				activatedScreene = MAIN_SCREENE;
+				// An answer's upward slide and colours end here, so the next category starts clean.
+				questionScreeneEndMoment = -1.0f;
+				firstAnswerBtnGUIStyle = answerBtnGUIStyle;
+				secondAnswerBtnGUIStyle = answerBtnGUIStyle;
+			}
 			else
 				additionalInfoStartMoment = Time.time - (additionalInfoStablePeriod + additionalInfoMotionPeriod);
 		}
@@ -405,10 +411,10 @@ public class QuizeGUIManager : MonoBehaviour {
 					GUI.Label(questionTitleRect, arrayStringOrders[currentQuestionIndex], questionTitleContentGUIStyle);
 					GUI.Label(questionContentRect, questions[currentQuestionCategoryIndex][listIntQuestinIndexes[currentQuestionIndex]].content, questionTitleContentGUIStyle);
 					
-					if(GUI.Button(firstAnswerRect, questions[currentQuestionCategoryIndex][listIntQuestinIndexes[currentQuestionIndex]].answers[0], firstAnswerBtnGUIStyle))
+					if(GUI.Button(firstAnswerRect, questions[currentQuestionCategoryIndex][listIntQuestinIndexes[currentQuestionIndex]].answers[0], firstAnswerBtnGUIStyle) && questionScreeneEndMoment < 0.0f)
 						RegisterAnswer(1);
 					
-					if(GUI.Button(secondAnswerRect, questions[currentQuestionCategoryIndex][listIntQuestinIndexes[currentQuestionIndex]].answers[1], secondAnswerBtnGUIStyle))
+					if(GUI.Button(secondAnswerRect, questions[currentQuestionCategoryIndex][listIntQuestinIndexes[currentQuestionIndex]].answers[1], secondAnswerBtnGUIStyle) && questionScreeneEndMoment < 0.0f)
 						RegisterAnswer(2);
 				GUI.EndGroup();
 				

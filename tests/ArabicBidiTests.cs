@@ -10,6 +10,8 @@ public class ArabicBidiTests
 		Assert.Equal("\uFE90\uFE92\uFE91", ArabicBidi.convertLine("ببب"));
 		// Alef does not join forward, so the letter after it starts a new shape.
 		Assert.Equal("\u0628\uFE8E\uFE91", ArabicBidi.convertLine("باب"));
+		// A diacritic that begins a line has no letter before it to skip to.
+		Assert.Equal("\u0628\u064E", ArabicBidi.convertLine("\u064Eب"));
 	}
 
 	[Fact]
@@ -36,5 +38,9 @@ public class ArabicBidiTests
 	{
 		Assert.Equal("\uFE90\uFE91 \uFE90\uFE91\n\uFE90\uFE91 \uFE90\uFE91", ArabicBidi.convert("بب بب بب بب", 6));
 		Assert.Equal("\uFE90\uFE91\n\uFE90\uFE91", ArabicBidi.convert("بب\nبب", 64));
+		// A cut inside a word keeps the character it falls on, a cut at the line's end leaves no
+		// piece, and one character after the last cut is a piece of its own.
+		Assert.Equal(new[] { "abcdefghij", "klmnopqrstu", "" }, ArabicBidi.SplitLine("abcdefghijklmnopqrstu", 10));
+		Assert.Equal(new[] { "abcdefghij", "klmnopqrstu", "v" }, ArabicBidi.SplitLine("abcdefghijklmnopqrstuv", 10));
 	}
 }

@@ -71,5 +71,9 @@ public class AutomaticTourTests
 		Assert.Contains("sound: play 1", screens[5]);
 		Assert.NotEqual(Player.Marker(screens[5]), Player.Marker(screens[6]));
 		Assert.Contains("load: PreNavigationAllAP", screens[8]);
+		// Back while paused leaves time running for the menu it loads.
+		screens = Player.Run("PreNavigationAllAP", "click 1", "wait 1", "click 2", "click 3", "wait 0.5", "wait 1");
+		Assert.Contains("load: PreNavigationAllAP", screens[5]);
+		Assert.Contains("scene PreNavigationAllAP t=2.60", screens[6]);
 	}
 }

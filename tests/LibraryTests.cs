@@ -53,6 +53,8 @@ public class LibraryTests
 		Player.RunIn(directory, "TestMainCamera", "click 6");
 		Assert.True(File.Exists(Path.Combine(reader, "Books/ViolationsAndDangerouses/43.aqsa")));
 		Assert.NotEqual(File.ReadAllBytes(blank)[1], File.ReadAllBytes(Path.Combine(reader, "Books/ViolationsAndDangerouses/1.aqsa"))[1]);
+		// The page and its padding, to whole 8-byte DES blocks, and nothing after them.
+		Assert.Equal((new FileInfo(blank).Length / 8 + 1) * 8, new FileInfo(Path.Combine(reader, "Books/ViolationsAndDangerouses/1.aqsa")).Length);
 
 		List<string> screens = Player.RunIn(reader, "", "wait 2.5", "click 6", "wait 0.5", "point 17", "click 17", "click 4", "click 5", "click 5", "click 7", "click 3");
 		Assert.Contains("tex=ttViolationsAndDangerouses", screens[4]);

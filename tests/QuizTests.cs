@@ -27,6 +27,15 @@ public class QuizTests
 	}
 
 	[Fact]
+	public void AnAnswerCountsOnceAndBackDuringItsSlideLeavesNoTraceInTheNextCategory()
+	{
+		List<string> screens = Player.Run("", "wait 2.5", "click 4", "wait 0.5", "click 4", "wait 2", "click 13", "click 13", "click 2", "click 4", "wait 3");
+		Assert.Contains("Label 333,418,64,72 \"1\"", screens[7]);
+		Assert.DoesNotContain("tex=btnAnswerRight", screens[9]);
+		Assert.Contains("\"" + ArabicBidi.convertLine("السؤال الأول") + "\"", screens[10]);
+	}
+
+	[Fact]
 	public void QuestionsComeInTheCategoryConstantsOrder()
 	{
 		List<List<Question>> questions = Question.getQuestions();

@@ -32,18 +32,19 @@ public class TourTests
 	[Fact]
 	public void WalkReadsAnInfoPointEntersTheDomeAndComesBackOutAtItsDoor()
 	{
-		List<string> screens = Player.Run("PreNavigation", "click 5", "wait 0.5", "hold W 1.8", "press PageDown", "hold W 3", "press Return", "wait 0.5",
-			"hold S 1.8", "press Escape", "wait 0.5");
+		// One PageDown turns one page, on the frame after it too.
+		List<string> screens = Player.Run("PreNavigation", "click 5", "wait 0.5", "hold W 1.8", "press PageDown", "wait 0.02", "hold W 3", "press Return",
+			"wait 0.5", "hold S 1.8", "press Escape", "wait 0.5");
 		Assert.Contains("\"" + ArabicBidi.convertLine("قبة السلسلة") + "\"", screens[3]);
 		Assert.Contains(ArabicBidi.convertLine("تقع قبة السلسلة شرقي قبة الصخرة، وهي من أقدم قباب المسجد الأقصى."), screens[3]);
-		Assert.Contains(ArabicBidi.convertLine("تقوم القبة على أعمدة من الرخام في حلقتين، ولا جدران لها."), screens[4]);
-		Assert.DoesNotContain("tex=pnlInfo", screens[5]);
-		Assert.Contains("\" Enter " + ArabicBidi.convertLine("لدخول المبنى اضغط") + "\"", screens[5]);
-		Assert.Contains("load: QubaNavigationFPS", screens[7]);
-		Assert.Contains("\"  Esc  " + ArabicBidi.convertLine("للخروج من هذا الباب اضغط") + "\"", screens[8]);
-		Assert.Contains("load: OutDoorNavigationFPS", screens[10]);
+		Assert.Contains(ArabicBidi.convertLine("تقوم القبة على أعمدة من الرخام في حلقتين، ولا جدران لها."), screens[5]);
+		Assert.DoesNotContain("tex=pnlInfo", screens[6]);
+		Assert.Contains("\" Enter " + ArabicBidi.convertLine("لدخول المبنى اضغط") + "\"", screens[6]);
+		Assert.Contains("load: QubaNavigationFPS", screens[8]);
+		Assert.Contains("\"  Esc  " + ArabicBidi.convertLine("للخروج من هذا الباب اضغط") + "\"", screens[9]);
+		Assert.Contains("load: OutDoorNavigationFPS", screens[11]);
 		// Out at the Dome's door, x 0, z -15.
-		Assert.Contains("Label 160,100,13,7", Player.Marker(screens[10]));
+		Assert.Contains("Label 160,100,13,7", Player.Marker(screens[11]));
 	}
 
 	[Fact]
@@ -77,10 +78,12 @@ public class TourTests
 		Assert.Contains("Label 105,100,13,7", Player.Marker(screens[6]));
 		Assert.Contains("load: PreNavigation", screens[8]);
 
-		screens = Player.Run("PreNavigation", "click 6", "wait 0.5", "hold W 5", "press Return", "wait 0.5", "hold W 1", "press Escape", "wait 0.5");
+		// Escape again while the outdoors loads starts no second load: the loading mask goes on.
+		screens = Player.Run("PreNavigation", "click 6", "wait 0.5", "hold W 5", "press Return", "wait 0.5", "hold W 1", "press Escape", "press Escape", "wait 0.5");
 		Assert.Contains("load: MarwanyNavigationFPS", screens[5]);
-		Assert.Contains("load: OutDoorNavigationFPS", screens[8]);
-		Assert.Contains("Label 188,100,13,7", Player.Marker(screens[8]));
+		Assert.Contains("tex=pnlLoadingMask3", screens[8]);
+		Assert.Contains("load: OutDoorNavigationFPS", screens[9]);
+		Assert.Contains("Label 188,100,13,7", Player.Marker(screens[9]));
 	}
 
 	[Fact]
@@ -90,7 +93,7 @@ public class TourTests
 		{
 			List<Information> information = Information.getInformation(place);
 			Assert.Equal(2, information.Count);
-			Assert.All(information, info => Assert.Equal(2, info.pages.Count));
+			Assert.All(information, info => Assert.Equal(info.node == "qbh_alslslh" ? 3 : 2, info.pages.Count));
 			Assert.Equal(1, Information.getInformationIndexByNode(information, information[1].node));
 		}
 		Assert.Equal(-1, Information.getInformationIndexByNode(Information.getInformation(InformationType.OUTDOOR), "almsla_almroany"));
