@@ -60,7 +60,7 @@ public class About : MonoBehaviour
 		this.rectBtnBack = new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.9f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f);
 		this.stringBack = ArabicBidi.convertLine("عودة");
 		this.activatedScreene = 1;
-		this.intActivatedScreen = 1;
+		this.intActivatedScreen = SCREEN_ABOUT;
 		// Only the wrapped strings are kept, so each text asset is unloaded right after
 		// conversion.
 		TextAsset textAsset = (TextAsset)Resources.Load("Data/About", typeof(TextAsset));
@@ -85,10 +85,10 @@ public class About : MonoBehaviour
 		{
 		// Scroll phase. The limit is tested before the move, so the box moves once more on the
 		// call that switches screens.
-		case 1:
+		case SCREEN_ABOUT:
 			if (this.rectBackgroundAbout.y <= (float)this.upAbout)
 			{
-				this.intActivatedScreen = 6;
+				this.intActivatedScreen = SCREEN_ABOUTQW;
 			}
 			// Moves 50 units per second of frame time on each OnGUI call. Unity may call OnGUI
 			// more than once per frame.
@@ -105,7 +105,7 @@ public class About : MonoBehaviour
 			break;
 		// Second picture. timeCounter grows 40 per second, so 200 is reached after 5 seconds and
 		// the main menu is loaded.
-		case 5:
+		case SCREEN_ABOUTJB:
 			if (this.timeCounter >= 200f)
 			{
 				this.asyncOperation = Application.LoadLevelAsync("MainMenu");
@@ -123,10 +123,10 @@ public class About : MonoBehaviour
 			break;
 		// First picture, shown for 200 / 40 = 5 seconds. The counter is reset so the next picture
 		// gets its own 5 seconds.
-		case 6:
+		case SCREEN_ABOUTQW:
 			if (this.timeCounter >= 200f)
 			{
-				this.intActivatedScreen = 5;
+				this.intActivatedScreen = SCREEN_ABOUTJB;
 				this.timeCounter = 0f;
 			}
 			if (Event.current.type == EventType.Repaint)

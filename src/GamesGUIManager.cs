@@ -100,7 +100,7 @@ public class GamesGUIManager : MonoBehaviour
 		this.InitializeListGameCards();
 		this.intCurrentScore = 0;
 		this.intMaxScore = PlayerPrefs.GetInt("MaxScore", 12);
-		this.intActivatedScreen = 0;
+		this.intActivatedScreen = SCREEN_MAIN;
 		this.guiStylePnlLoadingBG = new GUIStyle();
 		this.guiStylePnlLoadingBG.normal.background = (Texture2D)Resources.Load("Textures/GUIs/pnlLoadingBG", typeof(Texture2D));
 		this.arrayGUIStylepnlLoadingMask = new GUIStyle[20];
@@ -115,7 +115,7 @@ public class GamesGUIManager : MonoBehaviour
 	{
 		switch (this.intActivatedScreen)
 		{
-		case 0:
+		case SCREEN_MAIN:
 			GUI.Label(this.rectLblBG, string.Empty, this.guiStyleLblBG);
 			if (GUI.Button(this.rectBtnBack, this.stringBack, this.guiStyleBtnLblBar))
 			{
@@ -129,7 +129,7 @@ public class GamesGUIManager : MonoBehaviour
 				}
 				this.asyncOperation = Application.LoadLevelAsync("MainMenu");
 				// Switches to the loading screen, which reads asyncOperation.progress.
-				this.intActivatedScreen = 1;
+				this.intActivatedScreen = SCREEN_LOADING;
 			}
 			GUI.Label(this.rectLblCurrentScore, this.stringCurrentScore + this.intCurrentScore.ToString(), this.guiStyleBtnLblBar);
 			GUI.Label(this.rectLblMaxScore, this.stringMaxScore + this.intMaxScore.ToString(), this.guiStyleBtnLblBar);
@@ -230,7 +230,7 @@ public class GamesGUIManager : MonoBehaviour
 				}
 			}
 			break;
-		case 1:
+		case SCREEN_LOADING:
 			GUI.Label(this.rectLblBG, string.Empty, this.guiStylePnlLoadingBG);
 			// progress from 0 to 1 picks one of 20 masks. For example, 0.45 gives mask 9; a
 			// progress of 1.0 would give 20 and is clamped to 19.

@@ -302,8 +302,7 @@ public class MainMenueGUIManager : MonoBehaviour
                     }
                     else
                     {
-                        // 0 is SCREEN_MAIN.
-                        activatedScreene = 0;
+                        activatedScreene = SCREEN_MAIN;
                     }
                     break;
                 case SCREEN_MAIN:
@@ -317,7 +316,7 @@ public class MainMenueGUIManager : MonoBehaviour
                         // this switch, so only the cursor is drawn until the scene replaces this
                         // one.
                         asyncOperation = Application.LoadLevelAsync("About");
-                        activatedScreene = 1;
+                        activatedScreene = SCREEN_ABOUT;
                     }
 
                     if (GUI.Button(this.rectBtnHelp, this.stringHelp, this.guiStyleBtnOption))
@@ -325,34 +324,33 @@ public class MainMenueGUIManager : MonoBehaviour
                         // Help silences the menu audio. The help screen's Back button starts it
                         // again with audio.Play.
                         audio.Stop();
-                        activatedScreene = 2;
+                        activatedScreene = SCREEN_HELP;
                     }
 
                     if (GUI.Button(this.rectBtnNavigation, this.stringNavigation, this.guiStyleBtnChoice))
                     {
                         audio.PlayOneShot(bc);
                         asyncOperation = Application.LoadLevelAsync("PreNavigationAll");
-                        // State 4 is SCREEN_LOADIND, which draws the progress bar from
-                        // asyncOperation.
-                        activatedScreene = 4;
+                        // SCREEN_LOADIND draws the progress bar from asyncOperation.
+                        activatedScreene = SCREEN_LOADIND;
                     }
                     if (GUI.Button(this.rectBtnQuiz, this.stringQuiz, this.guiStyleBtnChoice))
                     {
                         audio.PlayOneShot(bc);
                         asyncOperation = Application.LoadLevelAsync("Quize");
-                        activatedScreene = 4;
+                        activatedScreene = SCREEN_LOADIND;
                     }
                     if (GUI.Button(this.rectBtnGames, this.stringGames, this.guiStyleBtnChoice))
                     {
                         audio.PlayOneShot(bc);
                         asyncOperation = Application.LoadLevelAsync("Games");
-                        activatedScreene = 4;
+                        activatedScreene = SCREEN_LOADIND;
                     }
                     if (GUI.Button(this.rectBtnLibrary, this.stringLibrary, this.guiStyleBtnChoice))
                     {
                         audio.PlayOneShot(bc);
                         asyncOperation = Application.LoadLevelAsync("Library");
-                        activatedScreene = 4;
+                        activatedScreene = SCREEN_LOADIND;
                     }
                     if (GUI.Button(this.rectBtnVideo, this.stringVideo, this.guiStyleBtnChoice))
                     {
@@ -368,7 +366,7 @@ public class MainMenueGUIManager : MonoBehaviour
                         asyncOperation = Application.LoadLevelAsync("PreNavigationAllAP");
                         // Stays on the main screen while the auto-tour scene loads, so no loading
                         // bar is shown.
-                        activatedScreene = 0;
+                        activatedScreene = SCREEN_MAIN;
                     }
 
                     if (GUI.Button(this.rectBtnExit, this.stringExit, this.guiStyleBtnOption))
@@ -392,7 +390,7 @@ public class MainMenueGUIManager : MonoBehaviour
                     if (GUI.Button(this.rectBtnBack, this.stringBack, this.guiStyleBtnChoice))
                     {
                         audio.PlayOneShot(bc);
-                        activatedScreene = 0;
+                        activatedScreene = SCREEN_MAIN;
                     }
 
                     break;
@@ -483,7 +481,7 @@ public class MainMenueGUIManager : MonoBehaviour
                         // Resets to page 1 so help always reopens at its first page.
                         helpPage = 1;
 
-                        activatedScreene = 0;
+                        activatedScreene = SCREEN_MAIN;
                     }
 
                     break;
@@ -567,7 +565,7 @@ public class MainMenueGUIManager : MonoBehaviour
             {
                 PlayerPrefs.SetFloat("SPLASH", 10.0f);
 
-                activatedScreene = 0;
+                activatedScreene = SCREEN_MAIN;
             }
         }
     }

@@ -334,7 +334,6 @@ public class NavigationFPCBehavior : MonoBehaviour
 				}
 				if (Application.loadedLevelName.Equals ("OutDoorNavigationFPS")) {
 						// The prefix tests form an else-if chain, so the first matching name wins.
-						// intActivatedScreen == 0 is SCREEN_MAIN.
 						if (intActivatedScreen == SCREEN_MAIN 
 								&& other.gameObject.name.StartsWith ("almsla_almroany")) {
 								boolVistBtnIsEnable = true;
@@ -345,23 +344,23 @@ public class NavigationFPCBehavior : MonoBehaviour
 								boolVistBtnIsEnable = true;
 								stringDirector = other.gameObject.name;
 								stringNextLevel = "OldNavigationFPS";
-						} else if (intActivatedScreen == 0 
+						} else if (intActivatedScreen == SCREEN_MAIN 
 								&& other.gameObject.name.StartsWith ("qbh_alskhrh")) {
 								boolVistBtnIsEnable = true;
 								stringDirector = other.gameObject.name;
 								stringNextLevel = "QubaNavigationFPS";
-						} else if (intActivatedScreen == 0 
+						} else if (intActivatedScreen == SCREEN_MAIN 
 								&& other.gameObject.name.StartsWith ("aljam3_alqbly")) {
 								boolVistBtnIsEnable = true;
 								stringDirector = other.gameObject.name;
 								stringNextLevel = "QublyNavigationFPS";
-						} else if (intActivatedScreen == 0 
+						} else if (intActivatedScreen == SCREEN_MAIN 
 								&& other.gameObject.name.StartsWith ("mosla_albraq")) {
 								// No next level is set here; OnGUI moves the player inside this
 								// level instead of loading one.
 								stringDirector = other.gameObject.name;
 								boolVistBtnIsEnable = true;
-						} else if (intActivatedScreen == 0 
+						} else if (intActivatedScreen == SCREEN_MAIN 
 								&& other.gameObject.name.StartsWith ("bab_mosla_albraq")) {
 								// This only records the door for the exit button and for Back();
 								// it does not enable the visit button.
@@ -369,26 +368,26 @@ public class NavigationFPCBehavior : MonoBehaviour
 						}
 
 				} else if (Application.loadedLevelName.Equals ("QubaNavigationFPS")) {
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("bab_mgarh_alaroa4")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("bab_mgarh_alaroa4")) {
 								stringDirector = other.gameObject.name;
 								boolVistBtnIsEnable = true;
 						}
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("qbh_alskhrh")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("qbh_alskhrh")) {
 								stringExitDoor = other.gameObject.name;
 						}
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("mgarh_alaroa4")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("mgarh_alaroa4")) {
 								stringExitDoor = other.gameObject.name;
 						}
 				} else if (Application.loadedLevelName.Equals ("MarwanyNavigationFPS")) {					
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("almsla_almroany")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("almsla_almroany")) {
 								stringExitDoor = other.gameObject.name;
 						}
 				} else if (Application.loadedLevelName.Equals ("QublyNavigationFPS")) {
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("aljam3_alqbly")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("aljam3_alqbly")) {
 								stringExitDoor = other.gameObject.name;
 						}
 				} else if (Application.loadedLevelName.Equals ("OldNavigationFPS")) {					
-						if (intActivatedScreen == 0 && other.gameObject.name.StartsWith ("mosla_alaqsa_alqdym")) {
+						if (intActivatedScreen == SCREEN_MAIN && other.gameObject.name.StartsWith ("mosla_alaqsa_alqdym")) {
 								stringExitDoor = other.gameObject.name;
 						}
 				}
@@ -404,7 +403,7 @@ public class NavigationFPCBehavior : MonoBehaviour
 
 		public void OnTriggerExit (Collider other)
 		{
-				if (intActivatedScreen == 0 && other.gameObject.transform.parent.gameObject.name.Equals ("_infos")) {
+				if (intActivatedScreen == SCREEN_MAIN && other.gameObject.transform.parent.gameObject.name.Equals ("_infos")) {
 						((InfoLantern)other.gameObject.GetComponent (typeof(InfoLantern))).HideInfo ();
 						gameObject.GetComponent<MouseLook> ().sensitivityX = floatSensitivityX;
 						gameObject.transform.FindChild ("Main Camera").GetComponent<MouseLook> ().sensitivityY = floatSensitivityY;

@@ -279,7 +279,7 @@ public class NavigationFPCBehavior_ : MonoBehaviour {
 		floatMaxX = GameObject.Find("Max").transform.position.x;
 		floatMaxZ = GameObject.Find("Max").transform.position.z;
 		rectPnlBG = LayoutManager.getRectScreenRelated(0.0f, 0.0f, 1.0f, 1.0f);
-		intActivatedScreen = 0;
+		intActivatedScreen = SCREEN_MAIN;
 		// Arabic text is converted once here for right-to-left display in OnGUI.
 		stringConf = ArabicBidi.convertLine("ضبط اعدادات الجولة");
 		stringText = ArabicBidi.convertLine("عرض النص");
@@ -431,7 +431,7 @@ public class NavigationFPCBehavior_ : MonoBehaviour {
 					InfoLantern.infoLanternLastShowed.HideInfo();
 				}
 				// The open info panel is hidden first so it does not stay over the settings panel.
-				intActivatedScreen = 2;
+				intActivatedScreen = SCREEN_CONF;
 			}
 			// The obstacle hint shows only while the player stands still.
 			if (gameObject.GetComponent<CharacterMotor>().movement.velocity.Equals(Vector3.zero)) {
@@ -509,7 +509,7 @@ public class NavigationFPCBehavior_ : MonoBehaviour {
 			}
 			GUI.EndGroup();
 			if (GUI.Button(rectBtnCloseConf, string.Empty, guiStyleBtnCloseConf)) {
-				intActivatedScreen = 0;
+				intActivatedScreen = SCREEN_MAIN;
 			}
 			break;
 		case SCREEN_HELP:
@@ -518,7 +518,7 @@ public class NavigationFPCBehavior_ : MonoBehaviour {
 			GUI.Label(rectLblHelp, stringHelpContent, guiStyleLblYellowText);
 			GUI.EndGroup();
 			if (GUI.Button(rectBtnCloseConf, string.Empty, guiStyleBtnCloseConf)) {
-				intActivatedScreen = 0;
+				intActivatedScreen = SCREEN_MAIN;
 			}
 			break;
 		}
