@@ -77,29 +77,29 @@ public class Question
 		TextReader textReader;
 		TextAsset textAsset = (TextAsset)Resources.Load("Data/AqsaUnderOccupation", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(0, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(AQSA_UNDER_OCCUPATION, (List<Question>)xmlSerializer.Deserialize(textReader));
 		// The text has already been deserialized, so the asset can be unloaded before the next one
 		// is loaded.
 		Resources.UnloadAsset(textAsset);
 		textAsset = (TextAsset)Resources.Load("Data/PrayingPlaces", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(1, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(PRAYING_PLACES, (List<Question>)xmlSerializer.Deserialize(textReader));
 		Resources.UnloadAsset(textAsset);
 		textAsset = (TextAsset)Resources.Load("Data/AqsaWall", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(2, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(AQSA_WALL, (List<Question>)xmlSerializer.Deserialize(textReader));
 		Resources.UnloadAsset(textAsset);
 		textAsset = (TextAsset)Resources.Load("Data/AboutAqsa", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(3, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(ABOUT_AQSA, (List<Question>)xmlSerializer.Deserialize(textReader));
 		Resources.UnloadAsset(textAsset);
 		textAsset = (TextAsset)Resources.Load("Data/AboutPrayingAtAqsa", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(4, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(ABOUT_PRAYING_AT_AQSA, (List<Question>)xmlSerializer.Deserialize(textReader));
 		Resources.UnloadAsset(textAsset);
 		textAsset = (TextAsset)Resources.Load("Data/AqsaLandmarks", typeof(TextAsset));
 		textReader = new StringReader(textAsset.text);
-		list.Insert(5, (List<Question>)xmlSerializer.Deserialize(textReader));
+		list.Insert(AQSA_LANDMARKS, (List<Question>)xmlSerializer.Deserialize(textReader));
 		Resources.UnloadAsset(textAsset);
 		return list;
 	}

@@ -198,12 +198,12 @@ public class QuizeGUIManager : MonoBehaviour {
 		stringCategories = new string[6];
 		
 		stringBack = ArabicBidi.convertLine("عودة");
-		stringCategories[0] = stringAqsaUnderOccupation = ArabicBidi.convertLine("الأقصى تحت الاحتلال");
-		stringCategories[1] = stringPrayingPlaces = ArabicBidi.convertLine("أماكن الصلاة في الأقصى");
-		stringCategories[2] = stringAqsaWall = ArabicBidi.convertLine("سور الأقصى");
-		stringCategories[3] = stringAboutAqsa = ArabicBidi.convertLine("عموميات حول المسجد الأقصى");
-		stringCategories[4] = stringAboutPrayingAtAqsa = ArabicBidi.convertLine("حول الصلاة في المسجد الأقصى");
-		stringCategories[5] = stringAqsaLandmarks = ArabicBidi.convertLine("معالم المسجد الأقصى");
+		stringCategories[Question.AQSA_UNDER_OCCUPATION] = stringAqsaUnderOccupation = ArabicBidi.convertLine("الأقصى تحت الاحتلال");
+		stringCategories[Question.PRAYING_PLACES] = stringPrayingPlaces = ArabicBidi.convertLine("أماكن الصلاة في الأقصى");
+		stringCategories[Question.AQSA_WALL] = stringAqsaWall = ArabicBidi.convertLine("سور الأقصى");
+		stringCategories[Question.ABOUT_AQSA] = stringAboutAqsa = ArabicBidi.convertLine("عموميات حول المسجد الأقصى");
+		stringCategories[Question.ABOUT_PRAYING_AT_AQSA] = stringAboutPrayingAtAqsa = ArabicBidi.convertLine("حول الصلاة في المسجد الأقصى");
+		stringCategories[Question.AQSA_LANDMARKS] = stringAqsaLandmarks = ArabicBidi.convertLine("معالم المسجد الأقصى");
 		
 		guiStylePnlLoadingBG = new GUIStyle();
 		guiStylePnlLoadingBG.normal.background = (Texture2D)Resources.Load("Textures/GUIs/pnlLoadingBG", typeof(Texture2D));
@@ -307,7 +307,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnAqsaUnderOccupation, stringAqsaUnderOccupation, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 0;
+					currentQuestionCategoryIndex = Question.AQSA_UNDER_OCCUPATION;
 					currentQuestionIndex = 0;
 					// listIntQuestinIndexes maps the display position currentQuestionIndex to an
 					// index in this category's list.
@@ -322,7 +322,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnPrayingPlaces, stringPrayingPlaces, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 1;
+					currentQuestionCategoryIndex = Question.PRAYING_PLACES;
 					currentQuestionIndex = 0;
 					listIntQuestinIndexes = RandomShuffle.getSuffledListInt(questions[currentQuestionCategoryIndex].Count, questions[currentQuestionCategoryIndex].Count);
 					intRightCount = 0;
@@ -334,7 +334,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnAqsaWall, stringAqsaWall, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 2;
+					currentQuestionCategoryIndex = Question.AQSA_WALL;
 					currentQuestionIndex = 0;
 					listIntQuestinIndexes = RandomShuffle.getSuffledListInt(questions[currentQuestionCategoryIndex].Count, questions[currentQuestionCategoryIndex].Count);
 					intRightCount = 0;
@@ -346,7 +346,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnAboutAqsa, stringAboutAqsa, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 3;
+					currentQuestionCategoryIndex = Question.ABOUT_AQSA;
 					currentQuestionIndex = 0;
 					listIntQuestinIndexes = RandomShuffle.getSuffledListInt(questions[currentQuestionCategoryIndex].Count, questions[currentQuestionCategoryIndex].Count);
 					intRightCount = 0;
@@ -358,7 +358,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnAboutPrayingAtAqsa, stringAboutPrayingAtAqsa, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 4;
+					currentQuestionCategoryIndex = Question.ABOUT_PRAYING_AT_AQSA;
 					currentQuestionIndex = 0;
 					listIntQuestinIndexes = RandomShuffle.getSuffledListInt(questions[currentQuestionCategoryIndex].Count, questions[currentQuestionCategoryIndex].Count);
 					intRightCount = 0;
@@ -370,7 +370,7 @@ public class QuizeGUIManager : MonoBehaviour {
 				if(GUI.Button(rectBtnAqsaLandmarks, stringAqsaLandmarks, choiceGUIStyle))
 				{
 					audio.PlayOneShot(bc1);
-					currentQuestionCategoryIndex = 5;
+					currentQuestionCategoryIndex = Question.AQSA_LANDMARKS;
 					currentQuestionIndex = 0;
 					listIntQuestinIndexes = RandomShuffle.getSuffledListInt(questions[currentQuestionCategoryIndex].Count, questions[currentQuestionCategoryIndex].Count);
 					intRightCount = 0;
