@@ -271,7 +271,7 @@ public class ArabicBidi
     static bool check_tashkeel(int ch)
     {
         char lookchar = (char)ch;
-        for (int j = 0; j < 8; j++)
+        for (int j = 0; j < tashkeel.Length; j++)
         {
             if (lookchar == tashkeel[j])
             {
@@ -299,7 +299,7 @@ public class ArabicBidi
             }
         }
 
-        for (int i = 0; i < 13; i++)
+        for (int i = 0; i < noncon.Length; i++)
         {
             if (lookchar == noncon[i])
             {
