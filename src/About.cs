@@ -46,18 +46,18 @@ public class About : MonoBehaviour
 		this.upAbout = Screen.height * -5;
 		// Fonts scale with the screen at 3% of its height. For example, 1080 * 0.03 = 32.4, which
 		// rounds to 32.
-		this.guiStyleBackgroundAboutTitle.fontSize = Mathf.RoundToInt(0.03f * (float)Screen.height);
-		this.guiStyleBackgroundAbout.fontSize = Mathf.RoundToInt(0.03f * (float)Screen.height);
-		this.guiStyleBtnChoice.fontSize = Mathf.RoundToInt(0.03f * (float)Screen.height);
+		this.guiStyleBackgroundAboutTitle.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
+		this.guiStyleBackgroundAbout.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
+		this.guiStyleBtnChoice.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 		Screen.showCursor = true;
-		this.rectBackground = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-		this.rectBackground2 = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.rectBackground = new Rect(0f, 0f, Screen.width, Screen.height);
+		this.rectBackground2 = new Rect(0f, 0f, Screen.width, Screen.height);
 		// The text box starts 80% of the way down, so the text enters near the bottom and moves
 		// up.
-		this.rectBackgroundAbout = new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.8f, (float)Screen.width * 0.7f, (float)Screen.height * 0.7f);
-		this.rectBackgroundAboutJB = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-		this.rectBackgroundAboutQW = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-		this.rectBtnBack = new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.9f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f);
+		this.rectBackgroundAbout = new Rect(Screen.width * 0.15f, Screen.height * 0.8f, Screen.width * 0.7f, Screen.height * 0.7f);
+		this.rectBackgroundAboutJB = new Rect(0f, 0f, Screen.width, Screen.height);
+		this.rectBackgroundAboutQW = new Rect(0f, 0f, Screen.width, Screen.height);
+		this.rectBtnBack = new Rect(Screen.width * 0.9f, Screen.height * 0.9f, Screen.width * 0.1f, Screen.height * 0.1f);
 		this.stringBack = ArabicBidi.convertLine("عودة");
 		this.activatedScreene = 1;
 		this.intActivatedScreen = SCREEN_ABOUT;
@@ -86,7 +86,7 @@ public class About : MonoBehaviour
 		// Scroll phase. The limit is tested before the move, so the box moves once more on the
 		// call that switches screens.
 		case SCREEN_ABOUT:
-			if (this.rectBackgroundAbout.y <= (float)this.upAbout)
+			if (this.rectBackgroundAbout.y <= this.upAbout)
 			{
 				this.intActivatedScreen = SCREEN_ABOUTQW;
 			}

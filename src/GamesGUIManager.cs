@@ -72,18 +72,18 @@ public class GamesGUIManager : MonoBehaviour
 
 	private void Start()
 	{
-		int fontSize = Mathf.RoundToInt(0.03f * (float)Screen.height);
+		int fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 		this.guiStyleBtnLblBar.fontSize = fontSize;
 		// The system cursor is hidden. A finger texture is drawn at the mouse position at the end
 		// of OnGUI instead.
 		Screen.showCursor = false;
-		this.rectLblBG = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-		this.rectGroupCards = new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.15f, (float)Screen.width * 0.8f, (float)Screen.height * 0.8f);
-		this.rectBtnBack = new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.015f, (float)Screen.width * 0.15f, (float)Screen.height * 0.085f);
-		this.rectLblCurrentScore = new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.015f, (float)Screen.width * 0.15f, (float)Screen.height * 0.085f);
-		this.rectLblMaxScore = new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.015f, (float)Screen.width * 0.15f, (float)Screen.height * 0.085f);
-		this.rectLblTime = new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.015f, (float)Screen.width * 0.15f, (float)Screen.height * 0.085f);
-		this.rectPnlLoading = new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f);
+		this.rectLblBG = new Rect(0f, 0f, Screen.width, Screen.height);
+		this.rectGroupCards = new Rect(Screen.width * 0.1f, Screen.height * 0.15f, Screen.width * 0.8f, Screen.height * 0.8f);
+		this.rectBtnBack = new Rect(Screen.width * 0.05f, Screen.height * 0.015f, Screen.width * 0.15f, Screen.height * 0.085f);
+		this.rectLblCurrentScore = new Rect(Screen.width * 0.3f, Screen.height * 0.015f, Screen.width * 0.15f, Screen.height * 0.085f);
+		this.rectLblMaxScore = new Rect(Screen.width * 0.55f, Screen.height * 0.015f, Screen.width * 0.15f, Screen.height * 0.085f);
+		this.rectLblTime = new Rect(Screen.width * 0.8f, Screen.height * 0.015f, Screen.width * 0.15f, Screen.height * 0.085f);
+		this.rectPnlLoading = new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f);
 		this.stringBack = ArabicBidi.convertLine("عودة");
 		this.stringTime = ArabicBidi.convertLine("الوقت") + "\n";
 		this.stringMaxScore = ArabicBidi.convertLine("أعلى مجموع") + "\n";
@@ -168,25 +168,25 @@ public class GamesGUIManager : MonoBehaviour
 					// A matched pair stays face up for 1.5 s, then steps through RIGHT_ONE to
 					// RIGHT_FOUR at 0.1 s each, and is hidden after 1.9 s. A step falls on
 					// whichever OnGUI call lands inside its window.
-					if ((double)(Time.time - this.floatShowStartMoment) < 1.5)
+					if (Time.time - this.floatShowStartMoment < 1.5)
 					{
 					}
-					else if ((double)(Time.time - this.floatShowStartMoment) < 1.6)
+					else if (Time.time - this.floatShowStartMoment < 1.6)
 					{
 						this.listGameCard[this.intFirstSelectedCardIndex].gameCardState = GameCardState.RIGHT_ONE;
 						this.listGameCard[this.intSecondSelectedCardIndex].gameCardState = GameCardState.RIGHT_ONE;
 					}
-					else if ((double)(Time.time - this.floatShowStartMoment) < 1.7)
+					else if (Time.time - this.floatShowStartMoment < 1.7)
 					{
 						this.listGameCard[this.intFirstSelectedCardIndex].gameCardState = GameCardState.RIGHT_TWO;
 						this.listGameCard[this.intSecondSelectedCardIndex].gameCardState = GameCardState.RIGHT_TWO;
 					}
-					else if ((double)(Time.time - this.floatShowStartMoment) < 1.8)
+					else if (Time.time - this.floatShowStartMoment < 1.8)
 					{
 						this.listGameCard[this.intFirstSelectedCardIndex].gameCardState = GameCardState.RIGHT_THREE;
 						this.listGameCard[this.intSecondSelectedCardIndex].gameCardState = GameCardState.RIGHT_THREE;
 					}
-					else if ((double)(Time.time - this.floatShowStartMoment) < 1.9)
+					else if (Time.time - this.floatShowStartMoment < 1.9)
 					{
 						this.listGameCard[this.intFirstSelectedCardIndex].gameCardState = GameCardState.RIGHT_FOUR;
 						this.listGameCard[this.intSecondSelectedCardIndex].gameCardState = GameCardState.RIGHT_FOUR;
@@ -201,7 +201,7 @@ public class GamesGUIManager : MonoBehaviour
 						// Points fall with time since the scene loaded, not since the level began.
 						// For example, level 2 at 60 s gives 2 * 300 / 60 = 10. The result is
 						// truncated, so past 300 * level seconds a match adds 0.
-						this.intCurrentScore += (int)((float)this.intLevel * 300f / Time.timeSinceLevelLoad);
+						this.intCurrentScore += (int)(this.intLevel * 300f / Time.timeSinceLevelLoad);
 						this.intCurrentLevelMatchCount++;
 						// The level is cleared when matches reach half the card count.
 						if (this.intCurrentLevelMatchCount == this.listGameCard.Count / 2)
@@ -219,7 +219,7 @@ public class GamesGUIManager : MonoBehaviour
 						}
 					}
 				}
-				else if ((double)(Time.time - this.floatShowStartMoment) > 1.5)
+				else if (Time.time - this.floatShowStartMoment > 1.5)
 				{
 					base.audio.PlayOneShot(this.wrong1);
 					this.floatShowStartMoment = -1f;
@@ -240,7 +240,7 @@ public class GamesGUIManager : MonoBehaviour
 		// Drawn after the switch so it stays on top. Input.mousePosition has y measured from the
 		// bottom while GUI y is measured from the top, hence Screen.height - y. The square side is
 		// 4% of the screen width.
-		GUI.Label(new Rect((float)Input.mousePosition.x, (float)(Screen.height - Input.mousePosition.y), (float)Screen.width * 0.04f, (float)Screen.width * 0.04f), (Texture2D)Resources.Load("Textures/GUIs/mcFingerLarge"));
+		GUI.Label(new Rect(Input.mousePosition.x, Screen.height - Input.mousePosition.y, Screen.width * 0.04f, Screen.width * 0.04f), (Texture2D)Resources.Load("Textures/GUIs/mcFingerLarge"));
 	}
 
 	/// <summary>

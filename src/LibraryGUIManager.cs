@@ -204,7 +204,7 @@ public class LibraryGUIManager : MonoBehaviour
 							Debug.Log(bookButtons[currentBookIndex].book.getPagesPath() + (currentPageNumber).ToString() + ".aqsa");
 							while(stream.progress<1){}
 							MemoryStream ms = new MemoryStream();
-							CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
+							CryptoStream cs	= new CryptoStream(ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 							cs.Write(stream.bytes, 0, stream.bytes.Length);
 							cs.FlushFinalBlock();
 							currentPageGUIStyle.normal.background = new Texture2D(100, 100);
@@ -287,7 +287,7 @@ public class LibraryGUIManager : MonoBehaviour
 					WWW stream = new WWW(bookButtons[currentBookIndex].book.getPagesPath() + (currentPageNumber).ToString() + ".aqsa");
 					while(stream.progress<1){}
 					MemoryStream ms = new MemoryStream();
-					CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
+					CryptoStream cs	= new CryptoStream(ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 					cs.Write(stream.bytes, 0, stream.bytes.Length);
 					cs.FlushFinalBlock();
 					currentPageGUIStyle.normal.background = new Texture2D(100, 100);
@@ -302,7 +302,7 @@ public class LibraryGUIManager : MonoBehaviour
 					WWW stream = new WWW(bookButtons[currentBookIndex].book.getPagesPath() + (currentPageNumber).ToString() + ".aqsa");
 					while(stream.progress<1){}
 					MemoryStream ms = new MemoryStream();
-					CryptoStream cs	= new CryptoStream((Stream)ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
+					CryptoStream cs	= new CryptoStream(ms, cryptoProviderOther.CreateDecryptor(bytes, bytes), CryptoStreamMode.Write);
 					cs.Write(stream.bytes, 0, stream.bytes.Length);
 					cs.FlushFinalBlock();
 					currentPageGUIStyle.normal.background = new Texture2D(100, 100);

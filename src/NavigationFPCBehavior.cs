@@ -202,7 +202,7 @@ public class NavigationFPCBehavior : MonoBehaviour
 				// Landscape maps take 26% of screen width and derive their height from the ratio.
 				// Portrait maps take a height of 25% of screen width. Example: a 1024x512 map on a
 				// 1280-wide screen gives ratio 2 and a 332.8 by 166.4 panel.
-				float fRatio = (float)texture2DMap.width / (float)texture2DMap.height;
+				float fRatio = (float)texture2DMap.width / texture2DMap.height;
 				if (texture2DMap.width > texture2DMap.height) {
 						rectPnlMap = new Rect (0, 0, Screen.width * 0.26f, Screen.width * 0.26f / fRatio);
 				} else {
@@ -648,11 +648,11 @@ public class NavigationFPCBehavior : MonoBehaviour
 								}
 								PlayerPrefs.SetInt ("CONF_SOUND_VOLUME", intSoundVolume);
 								if (gameObjectQbhQbly != null) {
-										gameObjectQbhQbly.audio.volume = (float)intSoundVolume;
+										gameObjectQbhQbly.audio.volume = intSoundVolume;
 								}
 					
 								if (gameObjectQbhSkhrh != null) {
-										gameObjectQbhSkhrh.audio.volume = (float)intSoundVolume;
+										gameObjectQbhSkhrh.audio.volume = intSoundVolume;
 								}
 						}
 			
