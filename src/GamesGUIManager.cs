@@ -72,8 +72,7 @@ public class GamesGUIManager : MonoBehaviour
 
 	private void Start()
 	{
-		int fontSize = Mathf.RoundToInt(0.03f * Screen.height);
-		this.guiStyleBtnLblBar.fontSize = fontSize;
+		this.guiStyleBtnLblBar.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 		// The system cursor is hidden. A finger texture is drawn at the mouse position at the end
 		// of OnGUI instead.
 		Screen.showCursor = false;

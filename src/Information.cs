@@ -62,8 +62,7 @@ public class Information
 		}
 		XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<Information>));
 		TextReader textReader = new StringReader(textAsset.text);
-		List<Information> result = (List<Information>)xmlSerializer.Deserialize(textReader);
-		return result;
+		return (List<Information>)xmlSerializer.Deserialize(textReader);
 	}
 
 	/// <summary>
@@ -72,7 +71,6 @@ public class Information
 	/// </summary>
 	public static int getInformationIndexByNode(List<Information> listInformation, string node)
 	{
-		int result = -1;
 		for (int i = 0; i < listInformation.Count; i++)
 		{
 			if (listInformation[i].node.Equals(node))
@@ -80,6 +78,6 @@ public class Information
 				return i;
 			}
 		}
-		return result;
+		return -1;
 	}
 }

@@ -83,8 +83,7 @@ public class LibraryGUIManager : MonoBehaviour
 		
 	void Start()
 	{
-		int yellowFontSize = Mathf.RoundToInt(0.03f * Screen.height);
-		guiStyleYellowText.fontSize = yellowFontSize;
+		guiStyleYellowText.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 		
 		Screen.showCursor = false;
 

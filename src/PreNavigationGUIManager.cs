@@ -78,8 +78,7 @@ public class PreNavigationGUIManager : MonoBehaviour {
 		void Start()
 		{			
 			/*** Layers Initializing ***/
-			int fontSize = Mathf.RoundToInt(0.03f * Screen.height);
-			guiStyleBtnChoice.fontSize = fontSize;
+			guiStyleBtnChoice.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 			// The system cursor is hidden because OnGUI draws its own finger image at the mouse
 			// position.
 			Screen.showCursor = false;			

@@ -89,8 +89,7 @@ public class PreNavigationGUIManagerAll : MonoBehaviour {
 		void Start()
 		{			
 			/*** Layers Initializing ***/
-			int fontSize = Mathf.RoundToInt(0.03f * Screen.height);
-			guiStyleBtnChoice.fontSize = fontSize;
+			guiStyleBtnChoice.fontSize = Mathf.RoundToInt(0.03f * Screen.height);
 			// Unlike the gate map, this menu keeps the system cursor and draws no pointer of its
 			// own.
 			Screen.showCursor = true;			

@@ -87,9 +87,7 @@ public class TestMainCamera : MonoBehaviour {
 				// from the stream.
 				cryptoStream.FlushFinalBlock();
 				
-				byte[] buffer = stream.ToArray();
-			
-				System.IO.File.WriteAllBytes("G:\\Telnotia\\AqsaPC\\Books\\ViolationsAndDangerouses\\" + (i + 1).ToString() + ".aqsa",buffer);
+				System.IO.File.WriteAllBytes("G:\\Telnotia\\AqsaPC\\Books\\ViolationsAndDangerouses\\" + (i + 1).ToString() + ".aqsa",stream.ToArray());
 			}
 		}
 	}

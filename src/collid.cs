@@ -77,11 +77,10 @@ public class collid : MonoBehaviour {
 		}
 		else if(col.gameObject.name == "firstCol")
 		{
-			Vector3 target = new Vector3(42.00205f,-6.828985f,-204.9809f);
 			Debug.Log ("firstCol");
 			Destroy(col.gameObject);
 			// This turns the rig through iTween and leaves d unchanged.
-			iTween.LookTo(gameObject, target, 4);
+			iTween.LookTo(gameObject, new Vector3(42.00205f,-6.828985f,-204.9809f), 4);
 		}
 		else if(col.gameObject.name == "SecondCol")
 		{

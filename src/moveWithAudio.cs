@@ -62,8 +62,7 @@ public class moveWithAudio : MonoBehaviour
 								// These are local coordinates, so the start point lines up with
 								// the path only while the parent transform stays where it is
 								// placed.
-								Vector3 vOut = new Vector3(-83.10242f, 5.696275f, -30.94846f);
-								transform.localPosition = vOut;
+								transform.localPosition = new Vector3(-83.10242f, 5.696275f, -30.94846f);
 								transform.rotation = Quaternion.Euler(0, 50, 0); 
 								iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("firstAudio"), "time", 330, "easetype",
 										iTween.EaseType.linear));
@@ -73,8 +72,7 @@ public class moveWithAudio : MonoBehaviour
 						else if (pathname.Equals("fifthAudio1"))
 						{
 								//setting the position of the box in outdoor navigation
-								Vector3 vOut1 = new Vector3(-33.55342f, 2.53963f, -134.1001f);
-								transform.localPosition = vOut1;
+								transform.localPosition = new Vector3(-33.55342f, 2.53963f, -134.1001f);
 								transform.rotation = Quaternion.Euler(0, 180, 0);
 
 								GetComponent<AudioSource>().clip = (AudioClip) Resources.Load("Sounds/5_1");
@@ -89,15 +87,13 @@ public class moveWithAudio : MonoBehaviour
 						else if (pathname.Equals("fifthAudio2"))
 						{
 								//setting the position of the box in outdoor navigation
-								Vector3 vOut1 = new Vector3(-33.55342f, 2.53963f, -134.1001f);
-								transform.localPosition = vOut1;
+								transform.localPosition = new Vector3(-33.55342f, 2.53963f, -134.1001f);
 								transform.rotation = Quaternion.Euler(0, 180, 0);
 						}
 
 						else if (pathname.Equals("FourthAudio1"))
 						{
-								Vector3 vOut2 = new Vector3(11.8005f, 2.53963f, -158.4727f);
-								transform.localPosition = vOut2;
+								transform.localPosition = new Vector3(11.8005f, 2.53963f, -158.4727f);
 								transform.rotation = Quaternion.Euler(0, 90, 0);
 
 								// get the audio 
@@ -121,8 +117,7 @@ public class moveWithAudio : MonoBehaviour
 				else if (Application.loadedLevelName.Equals("MarwanyNavigation"))
 				{
 						Debug.Log("Marwani");
-						Vector3 vInM = new Vector3(36.36236f, -5.850102f, -168.1865f);
-						transform.localPosition = vInM;
+						transform.localPosition = new Vector3(36.36236f, -5.850102f, -168.1865f);
 						transform.rotation = Quaternion.Euler(0, 180, 0);
 
 						GetComponent<AudioSource>().clip = (AudioClip) Resources.Load("Sounds/4_2");
@@ -221,8 +216,7 @@ public class moveWithAudio : MonoBehaviour
 				yield return new WaitForSeconds(217);
 				// Jumps the camera to a fixed point before the last leg instead of moving it
 				// there.
-				Vector3 vIn = new Vector3(115.649f, -8.053114f, -195.8773f);
-				transform.localPosition = vIn;
+				transform.localPosition = new Vector3(115.649f, -8.053114f, -195.8773f);
 				iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("Mhd3esaPath"), "time", 50, "easetype",
 						iTween.EaseType.linear));
 
@@ -236,14 +230,12 @@ public class moveWithAudio : MonoBehaviour
 				iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("QubaPath1"), "time", 65, "easetype",
 						iTween.EaseType.linear));
 				yield return new WaitForSeconds(66);
-				Vector3 vIn0 = new Vector3(33.72824f, 18.64488f, -12.33317f);
 				// Jumps the camera to the start of the next leg instead of moving it there.
-				transform.localPosition = vIn0;
+				transform.localPosition = new Vector3(33.72824f, 18.64488f, -12.33317f);
 				iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("QubaPath2"), "time", 85, "easetype",
 						iTween.EaseType.linear));
 				yield return new WaitForSeconds(85);
-				Vector3 vIn1 = new Vector3(26.21843f, 8.739676f, -1.839519f);
-				transform.localPosition = vIn1;
+				transform.localPosition = new Vector3(26.21843f, 8.739676f, -1.839519f);
 				iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("QubaPath3"), "time", 110, "easetype",
 						iTween.EaseType.linear));
 				yield return new WaitForSeconds(111);
