@@ -9,14 +9,14 @@ public class move2 : MonoBehaviour
 	void Start()
 	{
 		iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("secondAudio"), "time", 50, "easetype", iTween.EaseType.linear));
-		StartCoroutine(ExampleFunction());
+		StartCoroutine(StartNarration());
 	}
 
 	void Update()
 	{
 	}
 
-	private IEnumerator ExampleFunction()
+	private IEnumerator StartNarration()
 	{
 		// Narration starts five seconds into the 50-second secondAudio path.
 		yield return new WaitForSeconds(5);

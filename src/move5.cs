@@ -14,7 +14,7 @@ public class move5 : MonoBehaviour
 	{
 		audio.Play();
 		iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("oldNavPath"), "time", 15, "easetype", iTween.EaseType.linear));
-		StartCoroutine(ExampleFunction2());
+		StartCoroutine(LoadOldNavigation());
 	}
 
 	void Update()
@@ -33,16 +33,16 @@ public class move5 : MonoBehaviour
 
 		// A new timer starts every frame; the first one ends three seconds after start, and from
 		// then on the look target stays lookOld2.
-		StartCoroutine(ExampleFunction());
+		StartCoroutine(SwitchLookTarget());
 	}
 
-	private IEnumerator ExampleFunction()
+	private IEnumerator SwitchLookTarget()
 	{
 		yield return new WaitForSeconds(3);
 		dd = false;
 	}
 
-	private IEnumerator ExampleFunction2()
+	private IEnumerator LoadOldNavigation()
 	{
 		// Loads OldNavigation at 12 s, three seconds before the 15-second oldNavPath move would
 		// finish.

@@ -10,7 +10,7 @@ public class moveWithAudio : MonoBehaviour
 	public Collision col;
 	bool rotated;
 	private int x = 150;
-	private bool dddd = true;
+	private bool moveOnStart = true;
 	private bool isPlay;
 	public Vector3 point;
 	public Vector3 _vectorToScaleTo;
@@ -23,7 +23,7 @@ public class moveWithAudio : MonoBehaviour
 	private string pathname = "FourthAudio1";
 
 	///************* for OldNavigation ******************/
-	private bool dd = true;
+	private bool lookAtOld1 = true;
 	private Vector3 lookOld1 = new Vector3(-33.99043f, 6.204388f, -161.3699f);
 	private Vector3 lookOld2 = new Vector3(-32.48002f, -4.098761f, -155.9384f);
 
@@ -81,7 +81,7 @@ public class moveWithAudio : MonoBehaviour
 										iTween.EaseType.linear));
 								// Loads OldNavigation at 15 s, five seconds before the 20-second
 								// oldNavPath move would finish.
-								StartCoroutine(ExampleFunction55());
+								StartCoroutine(LoadOldNavigation());
 						}
 
 						else if (pathname.Equals("fifthAudio2"))
@@ -142,7 +142,7 @@ public class moveWithAudio : MonoBehaviour
 				{
 						// Only runs in OutDoorNavigation on the fifthAudio1 route. The 4-second
 						// turn is called again every frame.
-						if (dd)
+						if (lookAtOld1)
 						{
 								iTween.LookTo(gameObject, lookOld1, 4f);
 								Debug.Log("first");
@@ -153,9 +153,9 @@ public class moveWithAudio : MonoBehaviour
 								Debug.Log("second");
 						}
 
-						// A new timer starts each frame. The first one sets dd false three seconds
-						// in, and nothing sets it back, so lookOld2 stays the target from then on.
-						StartCoroutine(ExampleFunction5());
+						// A new timer starts each frame. The first one sets lookAtOld1 false three
+						// seconds in, and nothing sets it back, so lookOld2 stays the target from then on.
+						StartCoroutine(SwitchLookTarget());
 
 				}
 		}
@@ -166,13 +166,13 @@ public class moveWithAudio : MonoBehaviour
 				isPlay = false;
 		}
 
-		private IEnumerator ExampleFunction5()
+		private IEnumerator SwitchLookTarget()
 		{
 				yield return new WaitForSeconds(3);
-				dd = false;
+				lookAtOld1 = false;
 		}
 
-		private IEnumerator ExampleFunction55()
+		private IEnumerator LoadOldNavigation()
 		{
 				yield return new WaitForSeconds(15);
 				Application.LoadLevelAsync("OldNavigation");
@@ -184,14 +184,14 @@ public class moveWithAudio : MonoBehaviour
 				Application.LoadLevelAsync("MarwanyNavigation");
 		}
 
-		private IEnumerator ExampleFunction()
+		private IEnumerator ReplayAudio()
 		{
 				yield return new WaitForSeconds(0);
 				audio.Play();
 		}
 		
 
-		private IEnumerator ExampleFunction2()
+		private IEnumerator MoveAlongPaths()
 		{
 				iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("FifthAudio"), "time", 150, "easetype",
 						iTween.EaseType.linear));

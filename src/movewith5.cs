@@ -4,7 +4,7 @@ using UnityEngine;
 public class movewith5 : MonoBehaviour
 {
 	private int x = 150;
-	private bool dddd = true;
+	private bool moveOnStart = true;
 
 	void Start()
 	{
@@ -12,13 +12,13 @@ public class movewith5 : MonoBehaviour
 			transform.GetComponent<AudioSource>().Play();
 			// WaitForSeconds(0) still waits one frame, and then Play restarts the clip that Start
 			// just began.
-			StartCoroutine(ExampleFunction());
+			StartCoroutine(ReplayAudio());
 			Debug.Log(x);
 
-			if (dddd)
+			if (moveOnStart)
 			{
 					Debug.Log("in start");
-					StartCoroutine(ExampleFunction2());
+					StartCoroutine(MoveAlongPaths());
 			}
 	}
 
@@ -26,13 +26,13 @@ public class movewith5 : MonoBehaviour
 	{
 	}
 
-	private IEnumerator ExampleFunction()
+	private IEnumerator ReplayAudio()
 	{
 		yield return new WaitForSeconds(0);
 		audio.Play();
 	}
 
-	private IEnumerator ExampleFunction2()
+	private IEnumerator MoveAlongPaths()
 	{
 		// path2 starts at 75 s, halfway through this 150-second leg, and path3 starts at 132 s,
 		// with 13 s of path2 still left.
