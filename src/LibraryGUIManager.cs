@@ -327,7 +327,7 @@ public class LibraryGUIManager : MonoBehaviour
 				GUI.Label(rectPnlBookNotAvailable, string.Empty, guiStylePnlBookNotAvailable);
 				GUI.Label(rectLblBookNotAvailable, stringBookNotAvailable, guiStyleYellowText);
 				if(GUI.Button(rectBookNotAvailableLink, stringBookNotAvailableLink, guiStyleLink))
-					Application.OpenURL("http://www.library3d.example");
+					Application.OpenURL(stringBookNotAvailableLink);
 				if(GUI.Button(closeNonAvailableRect,string.Empty, closeBookGUIStyle))
 						activatedScreen = SCREEN_MAIN;
 				break;
